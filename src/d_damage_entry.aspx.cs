@@ -1,0 +1,367 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.OleDb;
+
+public partial class d_damage_entry : System.Web.UI.Page
+{
+    ClsPrgWeb clsWeb = new ClsPrgWeb();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+        if (Session["username"] == null || Session["username"].ToString() == "Null" || Session["username"].ToString() == "")
+        {
+            Response.Redirect("signin.aspx");
+        }
+        else
+        {
+            String clintid = Session["USERID"].ToString();
+            String User = Session["MANAGER_NAME"].ToString();
+            txtUserId.Text = clintid;
+            TxtUserName.Text = User;
+            if (!this.Page.IsPostBack)
+            {
+                LoadDist();
+                Panel3.Visible = false;
+                lblError.Text = "";
+            }
+        }
+    }
+
+    private static String SqlText(String value)
+    {
+        if (value == null)
+        {
+            return "";
+        }
+        return value.Replace("'", "''");
+    }
+
+    private void LoadDist()
+    {
+        try
+        {
+            String UserType = Session["USER_TYPE"].ToString();
+            String UserId = Session["USERID"].ToString();
+
+            if (UserType == "admin")
+            {
+                String DistCode = "SELECT DIST_CODE||'--'|| DIST_NAME AS Name,DIST_CODE FROM SYBETO.I_TBL_DIST ORDER BY DIST_CODE ASC";
+                DataSet ds2 = new DataSet();
+                clsWeb = new ClsPrgWeb("OleDb");
+                ds2 = clsWeb.DataSetOle(DistCode, "Cat");
+                if (ds2.Tables[0].Rows.Count > 0)
+                {
+                    distDropDownList.DataSource = ds2.Tables[0];
+                    distDropDownList.DataValueField = "DIST_CODE";
+                    distDropDownList.DataTextField = "Name";
+                    distDropDownList.DataBind();
+                    distDropDownList.Items.Insert(0, "Select");
+                }
+                else
+                {
+                    lblError.Text = "You have no assign any Distributor";
+                }
+            }
+            else
+            {
+                String DistCode = "SELECT ds.DIST_CODE ||'--'|| ds.DIST_NAME AS Name,ds.DIST_CODE FROM SYBETO.I_TBL_DIST ds,SYBETO.I_TBL_PERMSN p "
+                      + "  WHERE p.USERID='" + SqlText(UserId) + "'  "
+                      + "  AND ds.DIST_CODE =p.DIST  "
+                      + "  ORDER BY DIST_CODE ASC ";
+                DataSet ds2 = new DataSet();
+                clsWeb = new ClsPrgWeb("OleDb");
+                ds2 = clsWeb.DataSetOle(DistCode, "Cat");
+                if (ds2.Tables[0].Rows.Count > 0)
+                {
+
+                    distDropDownList.DataSource = ds2.Tables[0];
+                    distDropDownList.DataValueField = "DIST_CODE";
+                    distDropDownList.DataTextField = "Name";
+                    distDropDownList.DataBind();
+                    distDropDownList.Items.Insert(0, "Select");
+                }
+                else
+                {
+                    lblError.Text = "You have no assign any Distributor";
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+        }
+    }
+    protected void distDropDownList_SelectedIndexChanged(object sender, EventArgs e)
+    {        
+                    
+    }
+    protected void txtItemID_TextChanged(object sender, EventArgs e)
+    {
+        String ItemID = txtItemID.Text;
+        String QueryItemId = "SELECT ITEM_NAME FROM SYBETO.I_TBL_ITEM_MASTER where ITEM_CODE='" + SqlText(ItemID) + "'  ";
+        DataSet ItemName = new DataSet();
+        clsWeb = new ClsPrgWeb("OleDb");
+        ItemName = clsWeb.DataSetOle(QueryItemId, "Cat");
+        Int32 rows = ItemName.Tables[0].Rows.Count;
+        if (rows > 0)
+        {
+            LblItemName.Text = ItemName.Tables[0].Rows[0]["ITEM_NAME"].ToString();
+            LblItemName.ForeColor = System.Drawing.Color.Black;
+        }
+        else
+        {
+            LblItemName.Text = "Item id is wrong";
+            LblItemName.ForeColor = System.Drawing.Color.Red;
+            txtItemID.Text = "";
+        }
+    }
+    protected void btnSave_Click(object sender, EventArgs e)
+    {
+        ArrayList SqlQuery = new ArrayList();
+
+        String distId = distDropDownList.SelectedValue.ToString();
+        String ItemId = txtItemID.Text;
+        String ItemName = LblItemName.Text;
+        String Qty = txtqty.Text;
+        String LandingPrice = txtlandingprice.Text;
+        if (distId == "Select" || distId == "")
+        {
+            lblError.Text = "Please Select Dist Code";
+            return;
+        }
+        if (ItemId == "" || Qty == "" || LandingPrice == "")
+        {
+            lblError.Text = "Please input required field";
+            return;
+        }
+        //OrderId
+        Random random = new Random();
+        int ss = random.Next(100001, 999999);
+        string ss1 = ss.ToString();
+        int oo = DateTime.Now.Day;
+        string f1 = oo.ToString();
+        int e1 = DateTime.Now.Month;
+        string e2 = e1.ToString();
+        int ddd = DateTime.Now.Year;
+        string dd1 = ddd.ToString();
+        int time = DateTime.Now.Hour;
+        string time1 = time.ToString();
+        int min = DateTime.Now.Minute;
+        string min1 = min.ToString();
+        int sec = DateTime.Now.Second;
+        string sec1 = sec.ToString();
+        string concatenateString = ss1.ToString() + dd1 + e2 + f1 + time1 + min1 + sec1;
+        String TrnType = "DR";//damage from admin to stock
+        String Md1 = "insert into SYBETO.I_TBL_DIST_IN(DISTCODE,ITEM_ID,ITEM_NAME,QTY,LANDING_COST,OID,TRNTYPE) values  ('"
+            + SqlText(distId) + "','" + SqlText(ItemId) + "','" + SqlText(ItemName) + "','" + SqlText(Qty) + "','" + SqlText(LandingPrice) + "','" + concatenateString
+            + "','" + TrnType + "')";
+        SqlQuery.Add(Md1);
+        if (SqlQuery.Count > 0)
+        {
+            clsWeb = new ClsPrgWeb("OraDb");
+            clsWeb.ExecuteCmdList(SqlQuery);
+            //Stock update
+            String Queryitemchk = "SELECT QTY,AVG_PRICE FROM SYBETO.I_TBL_STK WHERE TRNTYPE='" + TrnType
+                + "' AND IMPCODE='" + SqlText(distId) + "' AND ITEM_ID='" + SqlText(ItemId) + "'";
+            DataSet StockInfo = new DataSet();
+            clsWeb = new ClsPrgWeb("OleDb");
+            StockInfo = clsWeb.DataSetOle(Queryitemchk, "Cat");
+            Int32 row = StockInfo.Tables[0].Rows.Count;
+            if (row > 0)
+            {
+                Int32 QTY = Convert.ToInt32(StockInfo.Tables[0].Rows[0]["QTY"].ToString());
+                Decimal AvgPrice = Convert.ToDecimal(StockInfo.Tables[0].Rows[0]["AVG_PRICE"].ToString());
+                Int32 Quantity = Convert.ToInt32(Qty);
+                Int32 totalqty = Quantity + QTY;
+                Decimal LandingCost = Convert.ToDecimal(LandingPrice);
+                Decimal AvgCost = Convert.ToDecimal(((QTY * AvgPrice) + (Quantity * LandingCost)) / totalqty);
+                String AvgC = AvgCost.ToString("0.00");
+                ArrayList SQlUpdate = new ArrayList();
+                String UpStk1 = "update SYBETO.I_TBL_STK set QTY='" + totalqty + "',AVG_PRICE='" + AvgC 
+                    + "' WHERE TRNTYPE='" + TrnType + "' AND IMPCODE='" + SqlText(distId) + "' AND ITEM_ID='" + SqlText(ItemId) + "'";
+                SQlUpdate.Add(UpStk1);
+                if (SQlUpdate.Count > 0)
+                {
+                    clsWeb = new ClsPrgWeb("OraDb");
+                    clsWeb.ExecuteCmdList(SQlUpdate);
+                }
+            }
+            else
+            {
+                ArrayList InsertStk = new ArrayList();
+                Int32 Quantity = Convert.ToInt32(Qty);
+                String InStk12 = "insert into SYBETO.I_TBL_STK(TRNTYPE,IMPCODE,ITEM_ID,QTY,AVG_PRICE) values('" + TrnType 
+                    + "','" + SqlText(distId) + "','" + SqlText(ItemId) + "','" + Quantity + "','" + SqlText(LandingPrice) + "')";
+                InsertStk.Add(InStk12);
+                if (InsertStk.Count > 0)
+                {
+                    clsWeb = new ClsPrgWeb("OraDb");
+                    clsWeb.ExecuteCmdList(InsertStk);
+                }
+            }
+            txtItemID.Text = "";
+            txtqty.Text = "";
+            txtlandingprice.Text = "";
+            Binddata();
+        }
+    }
+    private void Binddata()
+    {
+        String distId = distDropDownList.SelectedValue.ToString();
+        String Qry = "SELECT OID OrderId,ITEM_ID,ITEM_NAME,QTY,LANDING_COST FROM SYBETO.I_TBL_DIST_IN WHERE TRNTYPE='DR' AND DISTCODE='" + SqlText(distId) + "' AND STATUS='N'";
+        DataSet ds = new DataSet();
+        clsWeb = new ClsPrgWeb("OleDb");
+        ds = clsWeb.DataSetOle(Qry, "Cat");
+        if (ds.Tables[0].Rows.Count > 0)
+        {
+            Panel3.Visible = true;
+            GridView1.DataSource = ds;
+            GridView1.DataBind();
+        }
+        else
+        {
+            lblError.Text = "No data Found";
+            GridView1.DataSource = ds;
+            GridView1.DataBind();
+            Panel3.Visible = false;
+        }
+    }
+    protected void btnSaveAll_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            //Bill No
+            Random random = new Random();
+            int ss = random.Next(100001, 999999);
+            string ss1 = ss.ToString();
+            int oo = DateTime.Now.Day;
+            string f1 = oo.ToString();
+            int e1 = DateTime.Now.Month;
+            string e2 = e1.ToString();
+            int ddd = DateTime.Now.Year;
+            string dd1 = ddd.ToString();
+            int time = DateTime.Now.Hour;
+            string time1 = time.ToString();
+            int min = DateTime.Now.Minute;
+            string min1 = min.ToString();
+            int sec = DateTime.Now.Second;
+            string sec1 = sec.ToString();
+            string TrnNo = ss1.ToString() + dd1 + e2 + f1 + time1 + min1 + sec1;
+
+            String distId = distDropDownList.SelectedValue.ToString();
+            ClsPrgWeb clsWeb = new ClsPrgWeb();
+            ArrayList SqlQuery1 = new ArrayList();
+            String Date = "update SYBETO.I_TBL_DIST_IN set STATUS='Y',TRNNO='" + TrnNo + "' WHERE DISTCODE='" + SqlText(distId)  + "' AND TRNTYPE='DR'";
+            SqlQuery1.Add(Date);
+            if (SqlQuery1.Count > 0)
+            {
+                clsWeb = new ClsPrgWeb("OraDb");
+                clsWeb.ExecuteCmdList(SqlQuery1);
+                LoadDist();
+                Binddata();
+                LblItemName.Text = "";
+                lblError.Text = "Save all Successfully";
+            }
+        }
+        catch (Exception ex)
+        {
+        }
+    }
+    protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
+    {
+        if (e.CommandName == "Delete")
+        {
+            string OrderId = Convert.ToString(e.CommandArgument);
+            DeleteRecordByID(OrderId);
+        }
+    }
+    protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)
+    {
+    }
+    protected void GridView1_RowDeleted(object sender, GridViewDeletedEventArgs e)
+    {
+    }
+    protected void GridView1_RowDeleting(object sender, GridViewDeleteEventArgs e)
+    {
+        string OrderId = (string)GridView1.DataKeys[e.RowIndex].Value;
+        DeleteRecordByID(OrderId);
+    }
+    private void DeleteRecordByID(String OrderId)
+    {
+        try
+        {
+            //Damage Stock Deduct
+            String UpdateOrder1 = "SELECT DISTCODE,ITEM_ID,QTY,LANDING_COST FROM SYBETO.I_TBL_DIST_IN WHERE OID='" + SqlText(OrderId) + "'";
+            DataSet ds2 = new DataSet();
+            ClsPrgWeb clsWeb = new ClsPrgWeb();
+            clsWeb = new ClsPrgWeb("OleDb");
+            ds2 = clsWeb.DataSetOle(UpdateOrder1, "Cat");
+            Int32 row = ds2.Tables[0].Rows.Count;
+            if (row > 0)
+            {
+                Int32 Qty = Convert.ToInt32(ds2.Tables[0].Rows[0]["QTY"].ToString());
+                Int32 Queantity = Qty;
+                String distCode = ds2.Tables[0].Rows[0]["DISTCODE"].ToString();
+                String ItemId = ds2.Tables[0].Rows[0]["ITEM_ID"].ToString();
+                Decimal LandingPrice = Convert.ToDecimal(ds2.Tables[0].Rows[0]["LANDING_COST"].ToString());
+                String Querystk = "select QTY,AVG_PRICE from SYBETO.I_TBL_STK WHERE TRNTYPE='DR' AND IMPCODE='"
+                    + SqlText(distCode) + "' AND ITEM_ID='" + SqlText(ItemId) + "'";
+                DataSet Stock = new DataSet();
+                clsWeb = new ClsPrgWeb("OleDb");
+                Stock = clsWeb.DataSetOle(Querystk, "Cat");
+                Int32 row1 = Stock.Tables[0].Rows.Count;
+                if (row1 > 0)
+                {
+                    Int32 stkQry = Convert.ToInt32(Stock.Tables[0].Rows[0]["QTY"].ToString());
+                    Decimal stkAvg = Convert.ToDecimal(Stock.Tables[0].Rows[0]["AVG_PRICE"].ToString());
+                    Int32 totalqty = stkQry - Queantity;
+                    String Totalpq;
+                    if (totalqty == 0)
+                    {
+                        Totalpq = "0";
+                    }
+                    else
+                    {
+                        Decimal Totalp = Convert.ToDecimal((stkQry * stkAvg - (Queantity * LandingPrice)) / totalqty);
+                        Totalpq = Totalp.ToString("0.00");
+                    }
+                    ArrayList SQlUpdate = new ArrayList();
+                    String UpStk1 = "update SYBETO.I_TBL_STK set QTY='" + totalqty + "',AVG_PRICE='" + Totalpq 
+                        + "' WHERE TRNTYPE='DR' AND IMPCODE='" + SqlText(distCode) + "' AND ITEM_ID='" + SqlText(ItemId) + "'";
+                    SQlUpdate.Add(UpStk1);
+                    if (SQlUpdate.Count > 0)
+                    {
+                        clsWeb = new ClsPrgWeb("OraDb");
+                        clsWeb.ExecuteCmdList(SQlUpdate);
+                        SQlUpdate = new ArrayList();
+
+                        ArrayList SQlDel = new ArrayList();
+                        String Del = "DELETE from SYBETO.I_TBL_DIST_IN where OID='" + SqlText(OrderId) + "'";
+                        SQlDel.Add(Del);
+                        if (SQlDel.Count > 0)
+                        {
+                            clsWeb = new ClsPrgWeb("OraDb");
+                            clsWeb.ExecuteCmdList(SQlDel);
+                            SQlDel = new ArrayList();
+                            lblError.Text = "Delete Successfull!";
+                            Binddata();
+                        }
+                    }
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+        }
+    }
+    protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)
+    {
+    }
+}
