@@ -26,6 +26,6 @@ public partial class Admin : System.Web.UI.MasterPage
     }
     protected void btnLogout_Click(object sender, EventArgs e)
     {
-
+        Response.Redirect("Logout.aspx");
     }
 }
