@@ -1,0 +1,4 @@
+public class Demo
+{
+    public string DIST_ID;
+}

@@ -1,0 +1,4 @@
+public class DemoLike
+{
+    public string DIST_ID;
+}
