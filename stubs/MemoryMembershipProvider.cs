@@ -23,12 +23,20 @@ public class MemoryMembershipProvider : MembershipProvider
         }
     }
 
+    public override int MinRequiredPasswordLength
+    {
+        get { return 1; }
+    }
+
+    public override int MinRequiredNonAlphanumericCharacters
+    {
+        get { return 0; }
+    }
+
     public override string ApplicationName { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
     public override bool EnablePasswordReset { get { throw new NotSupportedException(); } }
     public override bool EnablePasswordRetrieval { get { throw new NotSupportedException(); } }
     public override int MaxInvalidPasswordAttempts { get { throw new NotSupportedException(); } }
-    public override int MinRequiredNonAlphanumericCharacters { get { throw new NotSupportedException(); } }
-    public override int MinRequiredPasswordLength { get { throw new NotSupportedException(); } }
     public override int PasswordAttemptWindow { get { throw new NotSupportedException(); } }
     public override MembershipPasswordFormat PasswordFormat { get { throw new NotSupportedException(); } }
     public override string PasswordStrengthRegularExpression { get { throw new NotSupportedException(); } }
