@@ -6,7 +6,7 @@ set -e
 cd "$(dirname "$0")"
 root=$(pwd)
 run=/tmp/enterprise-site
-sql() { runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 "$@"; }
+sql() { PGOPTIONS="-c client_min_messages=warning" runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 "$@"; }
 
 build() {
   dotnet build stubs -nologo -v q
@@ -16,7 +16,7 @@ load_db() {
   pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start
   sql -c "DROP DATABASE IF EXISTS enterprise" -c "DROP ROLE IF EXISTS enterprise" \
       -c "CREATE ROLE enterprise LOGIN PASSWORD 'enterprise'" -c "CREATE DATABASE enterprise"
-  sql -d enterprise -f db/schema.sql -f db/sample.sql
+  cat db/schema.sql db/sample.sql | sql -d enterprise
 }
 
 start() {
