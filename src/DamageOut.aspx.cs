@@ -91,6 +91,7 @@ public partial class DamageOut : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            lblError.Text = ex.Message;
         }
     }
 
@@ -138,6 +139,7 @@ public partial class DamageOut : System.Web.UI.Page
         }
         catch (Exception kx)
         {
+            lblError.Text = kx.Message;
         }
     }
 
@@ -181,8 +183,8 @@ public partial class DamageOut : System.Web.UI.Page
     {
         try
         {
-            int qty = Convert.ToInt16(txtqty.Text);
-            int stk = Convert.ToInt16(Lblstk.Text);
+            int qty = Convert.ToInt32(txtqty.Text);
+            int stk = Convert.ToInt32(Lblstk.Text);
 
             if (qty <= stk)
             {
@@ -210,18 +212,24 @@ public partial class DamageOut : System.Web.UI.Page
             String ItemName = SqlText(LblItemName.Text);
             String Qty = SqlText(txtqty.Text);
             String Lcost = SqlText(txtlandingprice.Text);
+            int QtyNo;
+            decimal PriceNo;
 
-            if (ImpCode == "")
+            if (ImpCode == "Select" || ImpCode == "")
             {
                 lblError.Text = "PLease select distcode";
             }
-            else if (SSCode == "")
+            else if (SSCode == "Select" || SSCode == "")
             {
                 lblError.Text = "PLease select sscode";
             }
             else if (ItemID == "" || Qty == "" || Lcost == "")
             {
                 lblError.Text = "PLease input required field";
+            }
+            else if (!Int32.TryParse(Qty, out QtyNo) || !Decimal.TryParse(Lcost, out PriceNo))
+            {
+                lblError.Text = "PLease input number in qty and landing price";
             }
 
             else
@@ -295,7 +303,7 @@ public partial class DamageOut : System.Web.UI.Page
                     {
                         ArrayList cmd2 = new ArrayList();
                         int inputQty = Convert.ToInt32(Qty);
-                        String cmd3 = "insert into RINDS.I_TBL_STK(TRNTYPE,IMPCODE,ITEM_ID,QTY,AVG_PRICE) values('DR','" + ImpCode + "','" + ItemID + "','" + inputQty + "','" + Lcost + "')";
+                        String cmd3 = "insert into RINDS.I_TBL_STK(TRNTYPE,IMPCODE,ITEM_ID,QTY,AVG_PRICE) values('DR','" + ImpCode + "','" + ItemID + "','" + (0 - inputQty) + "','" + Lcost + "')";
                         cmd2.Add(cmd3);
 
                         if (cmd2.Count > 0)
@@ -320,6 +328,7 @@ public partial class DamageOut : System.Web.UI.Page
         }
         catch (Exception EE)
         {
+            lblError.Text = EE.Message;
         }
     }
 
@@ -430,6 +439,7 @@ public partial class DamageOut : System.Web.UI.Page
         }
         catch (Exception WWW)
         {
+            lblError.Text = WWW.Message;
         }
     }
 
@@ -442,6 +452,11 @@ public partial class DamageOut : System.Web.UI.Page
         {
             String ImpCode = SqlText(distDropDownList.SelectedValue.ToString());
             String SSCode = SqlText(ssDropDownList.SelectedValue.ToString());
+            if (ImpCode == "Select" || ImpCode == "" || SSCode == "Select" || SSCode == "")
+            {
+                lblError.Text = "PLease select distcode and sscode";
+                return;
+            }
 
             //Random Number
             Random random = new Random();
@@ -488,6 +503,7 @@ public partial class DamageOut : System.Web.UI.Page
         }
         catch (Exception EE1)
         {
+            lblError.Text = EE1.Message;
         }
     }
 

@@ -96,6 +96,7 @@ public partial class d_damage_entry : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            lblError.Text = ex.Message;
         }
     }
     protected void distDropDownList_SelectedIndexChanged(object sender, EventArgs e)
@@ -139,6 +140,13 @@ public partial class d_damage_entry : System.Web.UI.Page
         if (ItemId == "" || Qty == "" || LandingPrice == "")
         {
             lblError.Text = "Please input required field";
+            return;
+        }
+        Int32 QtyNo;
+        Decimal PriceNo;
+        if (!Int32.TryParse(Qty, out QtyNo) || !Decimal.TryParse(LandingPrice, out PriceNo))
+        {
+            lblError.Text = "Please input number in Qty and Landing Price";
             return;
         }
         //OrderId
@@ -258,7 +266,7 @@ public partial class d_damage_entry : System.Web.UI.Page
             String distId = distDropDownList.SelectedValue.ToString();
             ClsPrgWeb clsWeb = new ClsPrgWeb();
             ArrayList SqlQuery1 = new ArrayList();
-            String Date = "update SYBETO.I_TBL_DIST_IN set STATUS='Y',TRNNO='" + TrnNo + "' WHERE DISTCODE='" + SqlText(distId)  + "' AND TRNTYPE='DR'";
+            String Date = "update SYBETO.I_TBL_DIST_IN set STATUS='Y',TRNNO='" + TrnNo + "' WHERE STATUS='N' AND DISTCODE='" + SqlText(distId)  + "' AND TRNTYPE='DR'";
             SqlQuery1.Add(Date);
             if (SqlQuery1.Count > 0)
             {
@@ -272,6 +280,7 @@ public partial class d_damage_entry : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            lblError.Text = ex.Message;
         }
     }
     protected void GridView1_RowCommand(object sender, GridViewCommandEventArgs e)
@@ -359,6 +368,7 @@ public partial class d_damage_entry : System.Web.UI.Page
         }
         catch (Exception ex)
         {
+            lblError.Text = ex.Message;
         }
     }
     protected void GridView1_SelectedIndexChanged(object sender, EventArgs e)

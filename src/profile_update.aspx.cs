@@ -3,10 +3,12 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using System.Configuration;
 using System.Data;
 using System.Data.OracleClient;
 using System.IO;
 using System.Drawing;
+using System.Globalization;
 
 public partial class sr_profile_update : System.Web.UI.Page 
 {
@@ -38,15 +40,7 @@ public partial class sr_profile_update : System.Web.UI.Page
         get
         {
 
-            return @"Data Source=(DESCRIPTION =
-                                                (ADDRESS_LIST =
-                                                  (ADDRESS = (PROTOCOL = TCP)(HOST = 172.17.4.33)(PORT = 1521))
-                                                )
-                                                (CONNECT_DATA =
-                                                  (SERVICE_NAME = SELVENEX)
-                                                )
-                                              );
-                            User Id=HRM ;Password=YOUR_PASSWORD";
+            return ConfigurationManager.ConnectionStrings["HrmDb"].ConnectionString;
         }
     }
 
@@ -165,7 +159,7 @@ public partial class sr_profile_update : System.Web.UI.Page
                 if (ds1.Tables[0].Rows.Count > 0)
                 {
                     mobilenotxt.Text = ds1.Tables[0].Rows[0]["CONTACT_NO"].ToString();
-                    mobilenotxt.ReadOnly.ToString();
+                    mobilenotxt.ReadOnly = true;
                     lblMessage.Text = "";
                     lblMessage.Visible = false;
 
@@ -173,6 +167,7 @@ public partial class sr_profile_update : System.Web.UI.Page
                 else
                 {
                     mobilenotxt.Text = "";
+                    mobilenotxt.ReadOnly = false;
                     lblMessage.Text = "";
                     lblMessage.Visible = false;
                 }
@@ -298,7 +293,7 @@ public partial class sr_profile_update : System.Web.UI.Page
                 ClsPrgWeb clsWeb = new ClsPrgWeb();
                 string strHRM = "SELECT OID,AEMP_NAME,AEMP_HDSG,TO_CHAR(AEMP_JNDT,'DD/MM/YYYY') AEMP_JNDT,AEMP_HBGP FROM HRM.T_AEMP WHERE AEMP_TEXT='" + staffid.Replace("'", "''") + "'";
                 DataSet ds = new DataSet();
-                clsWeb = new ClsPrgWeb("HRM", "YOUR_PASSWORD", "172.17.4.48", true);
+                clsWeb = new ClsPrgWeb("HrmHelperDb");
                 ds = clsWeb.DataSetOle(strHRM, "Cat");
                 if (ds.Tables[0].Rows.Count > 0)
                 {
@@ -324,7 +319,7 @@ public partial class sr_profile_update : System.Web.UI.Page
                 string strEducation = "select HEED_DEGR from HRM.T_HEED where OID IN( select MAX(OID) OID from HRM.T_HEED where HEED_AEMP='" + OID + "')";
                 DataSet dsEducation = new DataSet();
                 ClsPrgWeb clsWeb1 = new ClsPrgWeb();
-                clsWeb1 = new ClsPrgWeb("HRM", "YOUR_PASSWORD", "172.17.4.48", true);
+                clsWeb1 = new ClsPrgWeb("HrmHelperDb");
                 dsEducation = clsWeb1.DataSetOle(strEducation, "Cat");
                 if (dsEducation.Tables[0].Rows.Count > 0)
                 {
@@ -338,13 +333,14 @@ public partial class sr_profile_update : System.Web.UI.Page
                 string Getytear_sql = "select to_char(sysdate,'DD/MM/YYYY') CMF_DATE from dual";
                 DataSet dsgetyear = new DataSet();
                 ClsPrgWeb clswebyear = new ClsPrgWeb();
-                clswebyear = new ClsPrgWeb("HRM", "YOUR_PASSWORD", "172.17.4.48", true);
+                clswebyear = new ClsPrgWeb("HrmHelperDb");
                 dsgetyear = clswebyear.DataSetOle(Getytear_sql, "Cat");
-                if (dsgetyear.Tables[0].Rows.Count > 0)
+                jobdurationtxt.Text = "";
+                if (dsgetyear.Tables[0].Rows.Count > 0 && joiningdatetxt.Text != "")
                 {
                     String CMFDATE = dsgetyear.Tables[0].Rows[0]["CMF_DATE"].ToString();
-                  DateTime d1 = Convert.ToDateTime(joiningdatetxt.Text);
-                    DateTime d2 = Convert.ToDateTime(CMFDATE);
+                  DateTime d1 = DateTime.ParseExact(joiningdatetxt.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                    DateTime d2 = DateTime.ParseExact(CMFDATE, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                     DurationCalculatorApp.DateDifference diff = new DurationCalculatorApp.DateDifference(d1, d2);
                     jobdurationtxt.Text = diff.ToString();
                 }
@@ -365,8 +361,14 @@ public partial class sr_profile_update : System.Web.UI.Page
             cmd.Parameters.AddWithValue("staffId", staffid);
             OracleDataAdapter da = new OracleDataAdapter(cmd);
             ds = new DataSet();
-            da.Fill(ds);
-            con.Close();
+            try
+            {
+                da.Fill(ds);
+            }
+            finally
+            {
+                con.Close();
+            }
             if (ds.Tables[0].Rows.Count > 0)
             {
                 imgPhoto.Visible = false;
@@ -464,9 +466,9 @@ public partial class sr_profile_update : System.Web.UI.Page
                     LoadRegion();
                     LoadGroup();
                     LoadDistrict();
-                    zoneDropDownList.Text = "";
-                    baseDropDownList.Text = "";
-                    thanaDropDownList.Text = "";
+                    zoneDropDownList.ClearSelection();
+                    baseDropDownList.ClearSelection();
+                    thanaDropDownList.ClearSelection();
                 }
                 else
                 {
@@ -650,8 +652,14 @@ public partial class sr_profile_update : System.Web.UI.Page
                             cmd1.Parameters.AddWithValue("emergencyContactName", g.emergencycontactname);
                             cmd1.Parameters.AddWithValue("education", txteducation);
 
-                            cmd1.ExecuteNonQuery();
-                            con.Close();
+                            try
+                            {
+                                cmd1.ExecuteNonQuery();
+                            }
+                            finally
+                            {
+                                con.Close();
+                            }
 
                             lblMessage.Text = "Data Update Successfully";
                             lblMessage.Visible = true;
@@ -668,8 +676,12 @@ public partial class sr_profile_update : System.Web.UI.Page
 
 
             }
-            catch
+            catch (Exception ex)
             {
+                lblMessage.Text = ex.Message.ToString();
+                lblMessage.Visible = true;
+                lblMessage.ForeColor = Color.White;
+                lblMessage.BackColor = Color.Red;
             }
 
     }

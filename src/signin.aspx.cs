@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Linq;
 using System.Web;
@@ -25,11 +26,14 @@ public partial class signin : System.Web.UI.Page
                 {
                     string sQuery;
                     sQuery = "SELECT USERNAME,PASSWORD,USER_TYPE,USERID,MANAGER_NAME,COUNTRY_CODE,PRMS,DESIGNATION,COUNTRYID " +
-                         " from RINDS.I_TBL_USER WHERE USERNAME = '" + Username.Replace("'", "''") + "' and PASSWORD = '" + Password.Replace("'", "''") + "' AND STATUS='Y'";
+                         " from RINDS.I_TBL_USER WHERE USERNAME = :username and PASSWORD = :password AND STATUS='Y'";
+                    Hashtable values = new Hashtable();
+                    values.Add("username", Username);
+                    values.Add("password", Password);
                     System.Data.DataSet ds = new DataSet();
                     clsWeb = new ClsPrgWeb("OleDb");
 
-                    ds = clsWeb.DataSetOle(sQuery, "Cat");
+                    ds = clsWeb.DataSetOle(sQuery, "Cat", values);
 
                     int i = ds.Tables[0].Rows.Count;
                     if (i > 0)
@@ -55,8 +59,7 @@ public partial class signin : System.Web.UI.Page
                 }
                 catch (Exception ex)
                 {
-
-
+                    throw;
                 }
 
 

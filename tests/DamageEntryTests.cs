@@ -20,6 +20,8 @@ public class DamageEntryTests
         browser.Post(button: "btnSaveAll");
         Assert.Equal("Save all Successfully", browser.Text("lblError"));
         Assert.Equal("Y", Browser.Sql("SELECT DISTINCT status FROM sybeto.i_tbl_dist_in WHERE distcode='D101' AND trnno IS NOT NULL"));
+        Save(browser, "D101", "I001", "1", "6.00").Post(button: "btnSaveAll");
+        Assert.Equal("2", Browser.Sql("SELECT count(DISTINCT trnno) FROM sybeto.i_tbl_dist_in WHERE distcode='D101'"));
     }
 
     [Fact]
@@ -31,6 +33,9 @@ public class DamageEntryTests
         Assert.Equal("Please Select Dist Code", browser.Text("lblError"));
         Save(browser, "D102", "I001", "", "1");
         Assert.Equal("Please input required field", browser.Text("lblError"));
+        Save(browser, "D102", "I001", "2.5", "1");
+        Assert.Equal("Please input number in Qty and Landing Price", browser.Text("lblError"));
+        Assert.Equal("0", Browser.Sql("SELECT count(*) FROM sybeto.i_tbl_dist_in WHERE distcode='D102'"));
     }
 
     [Fact]
@@ -47,5 +52,10 @@ public class DamageEntryTests
         Assert.Equal(first == "5" ? "10 at 7.00" : "10 at 5.00", Stock("D103", "I002"));
         browser.Post(target: "GridView1", argument: "Delete$0");
         Assert.Equal("0 at 0", Stock("D103", "I002"));
+
+        Browser.Sql("INSERT INTO sybeto.i_tbl_dist_in(distcode, item_id, qty, landing_cost, oid, trntype) VALUES ('D103', 'I003', 2.5, 5, 'OLD1', 'DR')");
+        Save(browser, "D103", "I003", "1", "5").Post(target: "GridView1", argument: "Delete$0");
+        Assert.Equal("Input string was not in a correct format.", browser.Text("lblError"));
+        Assert.Equal("1 at 5", Stock("D103", "I003"));
     }
 }

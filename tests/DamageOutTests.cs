@@ -21,6 +21,7 @@ public class DamageOutTests
         Assert.Equal(new[] { "Select", "SS01" }, browser.Options("ssDropDownList"));
         Assert.Equal("Shampoo", browser.Text("LblItemName"));
         Assert.Equal("20", browser.Text("Lblstk"));
+        Assert.Equal("PLease select sscode", Save(browser, "Select", "I002", "5").Text("lblError"));
         Save(browser, "SS01", "I002", "5");
         Assert.Equal("Add Successful!", browser.Text("lblError"));
         Assert.Equal("15", Stock("D001", "I002"));
@@ -49,6 +50,20 @@ public class DamageOutTests
         browser.Post(target: "txtItemID", changes: ("txtItemID", "I001")).Post(target: "txtqty", changes: ("txtqty", "51"));
         Assert.Equal("Stock Exist", browser.Text("lblError"));
         Assert.Equal("", browser.Value("txtqty"));
+        Assert.Equal("PLease input number in qty and landing price", Save(browser, "SS01", "I001", "2.5").Text("lblError"));
+        Assert.Equal("0", Browser.Sql("SELECT count(*) FROM rinds.i_tbl_dist_out WHERE distcode='D001' AND item_id='I001'"));
+    }
+
+    [Fact]
+    public void DamageOutOfAnItemWithNoStockRowLowersTheStock()
+    {
+        var browser = new Browser().SignIn("user", "user123").Get("DamageOut.aspx")
+            .Post(target: "distDropDownList", changes: ("distDropDownList", "D001"))
+            .Post(target: "txtqty", changes: ("txtqty", "3"))
+            .Post(target: "txtItemID", changes: ("txtItemID", "I003"))
+            .Post(button: "btnSave", changes: new[] { ("ssDropDownList", "SS01"), ("txtlandingprice", "10") });
+        Assert.Equal("Add Successful!", browser.Text("lblError"));
+        Assert.Equal("-3", Stock("D001", "I003"));
     }
 
     [Fact]
@@ -63,5 +78,7 @@ public class DamageOutTests
         Assert.Equal("Delete Successfull!", browser.Text("lblError"));
         Assert.Equal((20 + int.Parse(first)).ToString(), Stock("D002", "I001"));
         Assert.Equal("1", Browser.Sql("SELECT count(*) FROM rinds.i_tbl_dist_out WHERE distcode='D002'"));
+        Assert.Equal("PLease select distcode and sscode", browser.Post(button: "btnSaveAll").Text("lblError"));
+        Assert.Equal("N", Browser.Sql("SELECT status FROM rinds.i_tbl_dist_out WHERE distcode='D002'"));
     }
 }

@@ -42,6 +42,19 @@ public class DistProfileTests
     }
 
     [Fact]
+    public void DistributorWithOneContactShowsIt()
+    {
+        Browser.Sql("INSERT INTO sydetix_link.distributor_master VALUES ('DS004', 'Delta Store', 'Shop 1', 'Road 2', 'Gulshan', 'Dhaka', 'T1', 'Z1', 'R1', 'G1', 'N');"
+            + "INSERT INTO sydetix_link.distributor_contacts VALUES ('DS004', 103, '01844000103')");
+        var browser = Find("DS004");
+        Assert.Equal(" 01844000103", browser.Value("txtPartyMobileNo") + " " + browser.Value("txtZmMobileNo"));
+        Assert.True(browser.Has("btnSave"));
+        browser.Post(button: "btnLike", changes: ("txtLikeDistId", "DS004"));
+        Assert.Equal(" 01844000103", browser.Value("txtPartyMobileNoL") + " " + browser.Value("txtZMMobileNoL"));
+        Assert.True(browser.Has("btnLikeSave"));
+    }
+
+    [Fact]
     public void LikeDistributorGetsTheSameDocuments()
     {
         var browser = SaveDocuments(Find("DS002")).Post(button: "btnFind").Post(button: "btnLike", changes: ("txtLikeDistId", "DS003"));

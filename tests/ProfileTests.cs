@@ -53,6 +53,16 @@ public class ProfileTests
         Assert.Equal("Your information already updated", browser.Post(button: "btnSave", changes: ("staffidtxt", "E9999")).Text("lblMessage"));
     }
 
+    [Fact]
+    public void StaffWithoutJoiningDateGetsNoDuration()
+    {
+        Browser.Sql("INSERT INTO hrm.t_aemp VALUES ('3', 'E1003', 'Salam Mia', 'Sales Representative', NULL, 'O+')");
+        var browser = Go("E1002").Post(button: "btnGo", changes: ("staffidtxt", "E1003"));
+        Assert.Equal("Salam Mia", browser.Value("StaffNametxt"));
+        Assert.Equal("", browser.Value("jobdurationtxt") + browser.Text("lblMessage"));
+        Assert.Equal(new[] { "Select", "R1", "R2" }, Go("E1003").Options("regionDropDownList"));
+    }
+
     [Theory]
     [InlineData("2019-01-31", "2019-03-01", "0 Years 1 Months 1 Days")]
     [InlineData("2020-01-15", "2020-03-14", "0 Years 1 Months 28 Days")]

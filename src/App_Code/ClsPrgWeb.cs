@@ -17,20 +17,24 @@ public class ClsPrgWeb
         connectionString = ConfigurationManager.ConnectionStrings[name].ConnectionString;
     }
 
-    public ClsPrgWeb(string user, string password, string host, bool pooling)
+    public DataSet DataSetOle(string sql, string tableName)
     {
-        connectionString = "Data Source=(DESCRIPTION=(ADDRESS=(PROTOCOL=TCP)(HOST=" + host + ")(PORT=1521))(CONNECT_DATA=(SERVICE_NAME=SELVENEX)));"
-            + "User Id=" + user + ";Password=" + password + ";Pooling=" + pooling;
+        return DataSetOle(sql, tableName, new Hashtable());
     }
 
-    public DataSet DataSetOle(string sql, string tableName)
+    public DataSet DataSetOle(string sql, string tableName, Hashtable parameters)
     {
         DataSet ds = new DataSet();
         OracleConnection con = new OracleConnection(connectionString);
         con.Open();
         try
         {
-            OracleDataAdapter da = new OracleDataAdapter(new OracleCommand(sql, con));
+            OracleCommand cmd = new OracleCommand(sql, con);
+            foreach (DictionaryEntry parameter in parameters)
+            {
+                cmd.Parameters.AddWithValue((string)parameter.Key, parameter.Value);
+            }
+            OracleDataAdapter da = new OracleDataAdapter(cmd);
             da.Fill(ds, tableName);
         }
         finally
