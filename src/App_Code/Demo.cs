@@ -1,4 +1,0 @@
-public class Demo
-{
-    public string DIST_ID;
-}

@@ -1,4 +1,0 @@
-public class DemoLike
-{
-    public string DIST_ID;
-}
