@@ -22,10 +22,10 @@ public partial class d_damage_entry : System.Web.UI.Page
         }
         else
         {
-            String clintid = Session["USERID"].ToString();
-            String User = Session["MANAGER_NAME"].ToString();
-            txtUserId.Text = clintid;
-            TxtUserName.Text = User;
+            String UserId = Session["USERID"].ToString();
+            String UserName = Session["MANAGER_NAME"].ToString();
+            txtUserId.Text = UserId;
+            TxtUserName.Text = UserName;
             if (!this.Page.IsPostBack)
             {
                 LoadDist();
@@ -107,13 +107,13 @@ public partial class d_damage_entry : System.Web.UI.Page
     {
         String ItemID = txtItemID.Text;
         String QueryItemId = "SELECT ITEM_NAME FROM SYBETO.I_TBL_ITEM_MASTER where ITEM_CODE='" + SqlText(ItemID) + "'  ";
-        DataSet ItemName = new DataSet();
+        DataSet ItemInfo = new DataSet();
         clsWeb = new ClsPrgWeb("OleDb");
-        ItemName = clsWeb.DataSetOle(QueryItemId, "Cat");
-        Int32 rows = ItemName.Tables[0].Rows.Count;
+        ItemInfo = clsWeb.DataSetOle(QueryItemId, "Cat");
+        Int32 rows = ItemInfo.Tables[0].Rows.Count;
         if (rows > 0)
         {
-            LblItemName.Text = ItemName.Tables[0].Rows[0]["ITEM_NAME"].ToString();
+            LblItemName.Text = ItemInfo.Tables[0].Rows[0]["ITEM_NAME"].ToString();
             LblItemName.ForeColor = System.Drawing.Color.Black;
         }
         else
@@ -151,26 +151,19 @@ public partial class d_damage_entry : System.Web.UI.Page
         }
         //OrderId
         Random random = new Random();
-        int ss = random.Next(100001, 999999);
-        string ss1 = ss.ToString();
-        int oo = DateTime.Now.Day;
-        string f1 = oo.ToString();
-        int e1 = DateTime.Now.Month;
-        string e2 = e1.ToString();
-        int ddd = DateTime.Now.Year;
-        string dd1 = ddd.ToString();
-        int time = DateTime.Now.Hour;
-        string time1 = time.ToString();
-        int min = DateTime.Now.Minute;
-        string min1 = min.ToString();
-        int sec = DateTime.Now.Second;
-        string sec1 = sec.ToString();
-        string concatenateString = ss1.ToString() + dd1 + e2 + f1 + time1 + min1 + sec1;
+        string randomNo = random.Next(100001, 999999).ToString();
+        string day = DateTime.Now.Day.ToString();
+        string month = DateTime.Now.Month.ToString();
+        string year = DateTime.Now.Year.ToString();
+        string hour = DateTime.Now.Hour.ToString();
+        string minute = DateTime.Now.Minute.ToString();
+        string second = DateTime.Now.Second.ToString();
+        string OrderId = randomNo + year + month + day + hour + minute + second;
         String TrnType = "DR";//damage from admin to stock
-        String Md1 = "insert into SYBETO.I_TBL_DIST_IN(DISTCODE,ITEM_ID,ITEM_NAME,QTY,LANDING_COST,OID,TRNTYPE) values  ('"
-            + SqlText(distId) + "','" + SqlText(ItemId) + "','" + SqlText(ItemName) + "','" + SqlText(Qty) + "','" + SqlText(LandingPrice) + "','" + concatenateString
+        String InsertDamage = "insert into SYBETO.I_TBL_DIST_IN(DISTCODE,ITEM_ID,ITEM_NAME,QTY,LANDING_COST,OID,TRNTYPE) values  ('"
+            + SqlText(distId) + "','" + SqlText(ItemId) + "','" + SqlText(ItemName) + "','" + SqlText(Qty) + "','" + SqlText(LandingPrice) + "','" + OrderId
             + "','" + TrnType + "')";
-        SqlQuery.Add(Md1);
+        SqlQuery.Add(InsertDamage);
         if (SqlQuery.Count > 0)
         {
             clsWeb = new ClsPrgWeb("OraDb");
@@ -189,10 +182,10 @@ public partial class d_damage_entry : System.Web.UI.Page
                 Int32 Quantity = Convert.ToInt32(Qty);
                 Int32 totalqty = Quantity + QTY;
                 Decimal LandingCost = Convert.ToDecimal(LandingPrice);
-                Decimal AvgCost = Convert.ToDecimal(((QTY * AvgPrice) + (Quantity * LandingCost)) / totalqty);
-                String AvgC = AvgCost.ToString("0.00");
+                Decimal AvgCost = ((QTY * AvgPrice) + (Quantity * LandingCost)) / totalqty;
+                String AvgCostText = AvgCost.ToString("0.00");
                 ArrayList SQlUpdate = new ArrayList();
-                String UpStk1 = "update SYBETO.I_TBL_STK set QTY='" + totalqty + "',AVG_PRICE='" + AvgC 
+                String UpStk1 = "update SYBETO.I_TBL_STK set QTY='" + totalqty + "',AVG_PRICE='" + AvgCostText 
                     + "' WHERE TRNTYPE='" + TrnType + "' AND IMPCODE='" + SqlText(distId) + "' AND ITEM_ID='" + SqlText(ItemId) + "'";
                 SQlUpdate.Add(UpStk1);
                 if (SQlUpdate.Count > 0)
@@ -205,9 +198,9 @@ public partial class d_damage_entry : System.Web.UI.Page
             {
                 ArrayList InsertStk = new ArrayList();
                 Int32 Quantity = Convert.ToInt32(Qty);
-                String InStk12 = "insert into SYBETO.I_TBL_STK(TRNTYPE,IMPCODE,ITEM_ID,QTY,AVG_PRICE) values('" + TrnType 
+                String InStk = "insert into SYBETO.I_TBL_STK(TRNTYPE,IMPCODE,ITEM_ID,QTY,AVG_PRICE) values('" + TrnType 
                     + "','" + SqlText(distId) + "','" + SqlText(ItemId) + "','" + Quantity + "','" + SqlText(LandingPrice) + "')";
-                InsertStk.Add(InStk12);
+                InsertStk.Add(InStk);
                 if (InsertStk.Count > 0)
                 {
                     clsWeb = new ClsPrgWeb("OraDb");
@@ -247,27 +240,20 @@ public partial class d_damage_entry : System.Web.UI.Page
         {
             //Bill No
             Random random = new Random();
-            int ss = random.Next(100001, 999999);
-            string ss1 = ss.ToString();
-            int oo = DateTime.Now.Day;
-            string f1 = oo.ToString();
-            int e1 = DateTime.Now.Month;
-            string e2 = e1.ToString();
-            int ddd = DateTime.Now.Year;
-            string dd1 = ddd.ToString();
-            int time = DateTime.Now.Hour;
-            string time1 = time.ToString();
-            int min = DateTime.Now.Minute;
-            string min1 = min.ToString();
-            int sec = DateTime.Now.Second;
-            string sec1 = sec.ToString();
-            string TrnNo = ss1.ToString() + dd1 + e2 + f1 + time1 + min1 + sec1;
+            string randomNo = random.Next(100001, 999999).ToString();
+            string day = DateTime.Now.Day.ToString();
+            string month = DateTime.Now.Month.ToString();
+            string year = DateTime.Now.Year.ToString();
+            string hour = DateTime.Now.Hour.ToString();
+            string minute = DateTime.Now.Minute.ToString();
+            string second = DateTime.Now.Second.ToString();
+            string TrnNo = randomNo + year + month + day + hour + minute + second;
 
             String distId = distDropDownList.SelectedValue.ToString();
             ClsPrgWeb clsWeb = new ClsPrgWeb();
             ArrayList SqlQuery1 = new ArrayList();
-            String Date = "update SYBETO.I_TBL_DIST_IN set STATUS='Y',TRNNO='" + TrnNo + "' WHERE STATUS='N' AND DISTCODE='" + SqlText(distId)  + "' AND TRNTYPE='DR'";
-            SqlQuery1.Add(Date);
+            String UpdateStatus = "update SYBETO.I_TBL_DIST_IN set STATUS='Y',TRNNO='" + TrnNo + "' WHERE STATUS='N' AND DISTCODE='" + SqlText(distId)  + "' AND TRNTYPE='DR'";
+            SqlQuery1.Add(UpdateStatus);
             if (SqlQuery1.Count > 0)
             {
                 clsWeb = new ClsPrgWeb("OraDb");
@@ -307,16 +293,15 @@ public partial class d_damage_entry : System.Web.UI.Page
         try
         {
             //Damage Stock Deduct
-            String UpdateOrder1 = "SELECT DISTCODE,ITEM_ID,QTY,LANDING_COST FROM SYBETO.I_TBL_DIST_IN WHERE OID='" + SqlText(OrderId) + "'";
+            String QueryOrder = "SELECT DISTCODE,ITEM_ID,QTY,LANDING_COST FROM SYBETO.I_TBL_DIST_IN WHERE OID='" + SqlText(OrderId) + "'";
             DataSet ds2 = new DataSet();
             ClsPrgWeb clsWeb = new ClsPrgWeb();
             clsWeb = new ClsPrgWeb("OleDb");
-            ds2 = clsWeb.DataSetOle(UpdateOrder1, "Cat");
+            ds2 = clsWeb.DataSetOle(QueryOrder, "Cat");
             Int32 row = ds2.Tables[0].Rows.Count;
             if (row > 0)
             {
                 Int32 Qty = Convert.ToInt32(ds2.Tables[0].Rows[0]["QTY"].ToString());
-                Int32 Queantity = Qty;
                 String distCode = ds2.Tables[0].Rows[0]["DISTCODE"].ToString();
                 String ItemId = ds2.Tables[0].Rows[0]["ITEM_ID"].ToString();
                 Decimal LandingPrice = Convert.ToDecimal(ds2.Tables[0].Rows[0]["LANDING_COST"].ToString());
@@ -328,28 +313,27 @@ public partial class d_damage_entry : System.Web.UI.Page
                 Int32 row1 = Stock.Tables[0].Rows.Count;
                 if (row1 > 0)
                 {
-                    Int32 stkQry = Convert.ToInt32(Stock.Tables[0].Rows[0]["QTY"].ToString());
+                    Int32 stkQty = Convert.ToInt32(Stock.Tables[0].Rows[0]["QTY"].ToString());
                     Decimal stkAvg = Convert.ToDecimal(Stock.Tables[0].Rows[0]["AVG_PRICE"].ToString());
-                    Int32 totalqty = stkQry - Queantity;
-                    String Totalpq;
+                    Int32 totalqty = stkQty - Qty;
+                    String AvgCostText;
                     if (totalqty == 0)
                     {
-                        Totalpq = "0";
+                        AvgCostText = "0";
                     }
                     else
                     {
-                        Decimal Totalp = Convert.ToDecimal((stkQry * stkAvg - (Queantity * LandingPrice)) / totalqty);
-                        Totalpq = Totalp.ToString("0.00");
+                        Decimal AvgCost = (stkQty * stkAvg - (Qty * LandingPrice)) / totalqty;
+                        AvgCostText = AvgCost.ToString("0.00");
                     }
                     ArrayList SQlUpdate = new ArrayList();
-                    String UpStk1 = "update SYBETO.I_TBL_STK set QTY='" + totalqty + "',AVG_PRICE='" + Totalpq 
+                    String UpStk1 = "update SYBETO.I_TBL_STK set QTY='" + totalqty + "',AVG_PRICE='" + AvgCostText 
                         + "' WHERE TRNTYPE='DR' AND IMPCODE='" + SqlText(distCode) + "' AND ITEM_ID='" + SqlText(ItemId) + "'";
                     SQlUpdate.Add(UpStk1);
                     if (SQlUpdate.Count > 0)
                     {
                         clsWeb = new ClsPrgWeb("OraDb");
                         clsWeb.ExecuteCmdList(SQlUpdate);
-                        SQlUpdate = new ArrayList();
 
                         ArrayList SQlDel = new ArrayList();
                         String Del = "DELETE from SYBETO.I_TBL_DIST_IN where OID='" + SqlText(OrderId) + "'";
@@ -358,7 +342,6 @@ public partial class d_damage_entry : System.Web.UI.Page
                         {
                             clsWeb = new ClsPrgWeb("OraDb");
                             clsWeb.ExecuteCmdList(SQlDel);
-                            SQlDel = new ArrayList();
                             lblError.Text = "Delete Successfull!";
                             Binddata();
                         }
