@@ -137,9 +137,9 @@ public partial class DamageOut : System.Web.UI.Page
 
 
         }
-        catch (Exception kx)
+        catch (Exception ex)
         {
-            lblError.Text = kx.Message;
+            lblError.Text = ex.Message;
         }
     }
 
@@ -197,7 +197,7 @@ public partial class DamageOut : System.Web.UI.Page
 
             }
         }
-        catch (Exception cxf)
+        catch (Exception ex)
         {
         }
     }
@@ -262,7 +262,7 @@ public partial class DamageOut : System.Web.UI.Page
 
 
 
-                string TRN1 = securitycode.ToString() + yr + mon + day + hour + minute + second;
+                string TrnNo = securitycode + yr + mon + day + hour + minute + second;
                 String Type = "DO";
 
                 //Save Data
@@ -270,7 +270,7 @@ public partial class DamageOut : System.Web.UI.Page
 
                 ArrayList cmd = new ArrayList();
                 String cmd1 = "INSERT INTO RINDS.I_TBL_DIST_OUT(SSCODE,DISTCODE,ITEM_ID,ITEM_NAME,QTY,LANDING_COST,OID,TRNTYPE)\r\n"
-                    + "                               VALUES('" + SSCode + "','" + ImpCode + "','" + ItemID + "','" + ItemName + "','" + Qty + "','" + Lcost + "','" + TRN1 + "','" + Type + "')";
+                    + "                               VALUES('" + SSCode + "','" + ImpCode + "','" + ItemID + "','" + ItemName + "','" + Qty + "','" + Lcost + "','" + TrnNo + "','" + Type + "')";
                 cmd.Add(cmd1);
                 if (cmd.Count > 0)
                 {
@@ -288,7 +288,6 @@ public partial class DamageOut : System.Web.UI.Page
                         decimal avgprice = Convert.ToDecimal(ds1.Tables[0].Rows[0]["AVG_PRICE"].ToString());
                         int inputQty = Convert.ToInt32(Qty);
                         int finalStock = stk - inputQty;
-                        decimal Sprice = Convert.ToDecimal(Lcost);
 
                         ArrayList cmd2 = new ArrayList();
                         String cmd3 = "update RINDS.I_TBL_STK set QTY='" + finalStock + "' WHERE TRNTYPE='DR' AND IMPCODE='" + ImpCode + "' AND ITEM_ID='" + ItemID + "'";
@@ -326,9 +325,9 @@ public partial class DamageOut : System.Web.UI.Page
                 }
             }
         }
-        catch (Exception EE)
+        catch (Exception ex)
         {
-            lblError.Text = EE.Message;
+            lblError.Text = ex.Message;
         }
     }
 
@@ -339,7 +338,6 @@ public partial class DamageOut : System.Web.UI.Page
         DataSet ds = new DataSet();
         clsWeb = new ClsPrgWeb("OleDb");
         ds = clsWeb.DataSetOle(SQL, "Cat");
-        int dgvCount = ds.Tables[0].Rows.Count;
         if (ds.Tables[0].Rows.Count > 0)
         {
             Panel3.Visible = true;
@@ -390,8 +388,7 @@ public partial class DamageOut : System.Web.UI.Page
             int Cont = ds.Tables[0].Rows.Count;
             if (Cont > 0)
             {
-                int Remainqty = Convert.ToInt32(ds.Tables[0].Rows[0]["QTY"].ToString());
-                int previousQty = Remainqty;
+                int previousQty = Convert.ToInt32(ds.Tables[0].Rows[0]["QTY"].ToString());
                 String ImpCode = SqlText(ds.Tables[0].Rows[0]["DISTCODE"].ToString());
                 String ItemID = SqlText(ds.Tables[0].Rows[0]["ITEM_ID"].ToString());
                 decimal Lcost = Convert.ToDecimal(ds.Tables[0].Rows[0]["LANDING_COST"].ToString());
@@ -417,7 +414,6 @@ public partial class DamageOut : System.Web.UI.Page
                         clsdb = new ClsPrgWeb("OraDb");
                         clsdb.ExecuteCmdList(cmd);
 
-                        cmd = new ArrayList();
                         ArrayList cmd2 = new ArrayList();
                         String cmd3 = "DELETE from RINDS.I_TBL_DIST_OUT where OID='" + SqlText(OrderId) + "'";
                         cmd2.Add(cmd3);
@@ -426,7 +422,6 @@ public partial class DamageOut : System.Web.UI.Page
                             clsdb = new ClsPrgWeb("OraDb");
                             clsdb.ExecuteCmdList(cmd2);
 
-                            cmd2 = new ArrayList();
                             txtqty.Text = "";
                             Binddata();
                             LoadDist();
@@ -437,9 +432,9 @@ public partial class DamageOut : System.Web.UI.Page
 
             }
         }
-        catch (Exception WWW)
+        catch (Exception ex)
         {
-            lblError.Text = WWW.Message;
+            lblError.Text = ex.Message;
         }
     }
 
@@ -485,25 +480,25 @@ public partial class DamageOut : System.Web.UI.Page
 
 
 
-            string TRN1 = securitycode.ToString() + yr + mon + day + hour + minute + second;
+            string TrnNo = securitycode + yr + mon + day + hour + minute + second;
 
             ClsPrgWeb clsdb = new ClsPrgWeb();
             ArrayList cmd = new ArrayList();
-            String cmd1 = "update RINDS.I_TBL_DIST_OUT set STATUS='Y',TRNNO='" + TRN1 + "' WHERE STATUS='N' AND DISTCODE='" + ImpCode + "' AND SSCODE='" + SSCode + "' AND TRNTYPE='DO' ";
+            String cmd1 = "update RINDS.I_TBL_DIST_OUT set STATUS='Y',TRNNO='" + TrnNo + "' WHERE STATUS='N' AND DISTCODE='" + ImpCode + "' AND SSCODE='" + SSCode + "' AND TRNTYPE='DO' ";
             cmd.Add(cmd1);
             if (cmd.Count > 0)
             {
                 clsdb = new ClsPrgWeb("OraDb");
                 clsdb.ExecuteCmdList(cmd);
                 Binddata();
-                lblError.Text = " Save All Successful! TRN-OUT-NO is " + TRN1;
+                lblError.Text = " Save All Successful! TRN-OUT-NO is " + TrnNo;
             }
 
 
         }
-        catch (Exception EE1)
+        catch (Exception ex)
         {
-            lblError.Text = EE1.Message;
+            lblError.Text = ex.Message;
         }
     }
 
