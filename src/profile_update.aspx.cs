@@ -330,18 +330,16 @@ public partial class sr_profile_update : System.Web.UI.Page
                     txtEducation.Text = "";
                 }
 
-                string Getytear_sql = "select to_char(sysdate,'DD/MM/YYYY') CMF_DATE from dual";
-                DataSet dsgetyear = new DataSet();
-                ClsPrgWeb clswebyear = new ClsPrgWeb();
-                clswebyear = new ClsPrgWeb("HrmHelperDb");
-                dsgetyear = clswebyear.DataSetOle(Getytear_sql, "Cat");
+                string todaySql = "select to_char(sysdate,'DD/MM/YYYY') CMF_DATE from dual";
+                ClsPrgWeb clsWebToday = new ClsPrgWeb("HrmHelperDb");
+                DataSet dsToday = clsWebToday.DataSetOle(todaySql, "Cat");
                 jobdurationtxt.Text = "";
-                if (dsgetyear.Tables[0].Rows.Count > 0 && joiningdatetxt.Text != "")
+                if (dsToday.Tables[0].Rows.Count > 0 && joiningdatetxt.Text != "")
                 {
-                    String CMFDATE = dsgetyear.Tables[0].Rows[0]["CMF_DATE"].ToString();
-                  DateTime d1 = DateTime.ParseExact(joiningdatetxt.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-                    DateTime d2 = DateTime.ParseExact(CMFDATE, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-                    DurationCalculatorApp.DateDifference diff = new DurationCalculatorApp.DateDifference(d1, d2);
+                    String today = dsToday.Tables[0].Rows[0]["CMF_DATE"].ToString();
+                  DateTime joinDate = DateTime.ParseExact(joiningdatetxt.Text, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                    DateTime todayDate = DateTime.ParseExact(today, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                    DurationCalculatorApp.DateDifference diff = new DurationCalculatorApp.DateDifference(joinDate, todayDate);
                     jobdurationtxt.Text = diff.ToString();
                 }
 
@@ -517,7 +515,6 @@ public partial class sr_profile_update : System.Web.UI.Page
                     else
                     {
 
-                        string Sid = staffidtxt.Text;
                         g.staffname = StaffNametxt.Text;
                         g.desig = desigtxt.Text;
                         g.joindate = joiningdatetxt.Text;
@@ -546,7 +543,7 @@ public partial class sr_profile_update : System.Web.UI.Page
                         g.hometown = thanaDropDownList.SelectedValue.ToString();
                         g.lastpostingdate = lastpostingdatetxt.Text;
 
-                        string txteducation = txtEducation.Text;
+                        string education = txtEducation.Text;
 
 
                         if (g.mobileno == "")
@@ -556,7 +553,7 @@ public partial class sr_profile_update : System.Web.UI.Page
                             lblMessage.ForeColor = Color.White;
                             lblMessage.BackColor = Color.Red;
                         }
-                        else if (txteducation == "")
+                        else if (education == "")
                         {
                             lblMessage.Text = "Please input Education";
                             lblMessage.Visible = true;
@@ -623,12 +620,12 @@ public partial class sr_profile_update : System.Web.UI.Page
                             }
                             FileUpload1.SaveAs(path);
 
-                             string profilepic = "~/srpic/" + staffidtxt.Text.ToString() + ".jpg";
+                             string profilepic = "~/srpic/" + staffidtxt.Text + ".jpg";
 
                             OracleConnection con = new OracleConnection(ConnectionString);
                             con.Open();
                             OracleCommand cmd1 = new OracleCommand("Insert into SRUDT.T_AEMP_UDT(STAFF_ID,STAFF_NAME,JOINDT,JOBDUR,BLDG,FATHER_NAME,MOTHER_NAME,MOBILENO,  EMERGENCYCON,NID,PRSNTADDRS,PERMNTADDRS,HOME_TOWN,HOME_DISTRICT,PROFILEPIC,RGNID,ZNID,BASEID,DESIGNATION,LST_POS_DATE,GROUP_NAME,EMERGENCY_CON_NAME,HIGHEST_EDU) VALUES  ( :staffId,:staffName,TO_DATE(:joinDate,'DD/MM/YYYY'),:jobDuration,:bloodGroup,:fatherName,  :motherName,:mobileNo,:emergencyContactNo,:nid,:presentAddress,:permanentAddress,  :homeTown,:homeDistrict,:profilePic,:regionId,:zoneId,:baseId,:designation,:lastPostingDate,:groupCode,:emergencyContactName,:education)", con);
-                            cmd1.Parameters.AddWithValue("staffId", Sid);
+                            cmd1.Parameters.AddWithValue("staffId", staffid);
                             cmd1.Parameters.AddWithValue("staffName", g.staffname);
                             cmd1.Parameters.AddWithValue("joinDate", g.joindate);
                             cmd1.Parameters.AddWithValue("jobDuration", g.jobduration);
@@ -650,7 +647,7 @@ public partial class sr_profile_update : System.Web.UI.Page
                             cmd1.Parameters.AddWithValue("lastPostingDate", g.lastpostingdate);
                             cmd1.Parameters.AddWithValue("groupCode", groupcode);
                             cmd1.Parameters.AddWithValue("emergencyContactName", g.emergencycontactname);
-                            cmd1.Parameters.AddWithValue("education", txteducation);
+                            cmd1.Parameters.AddWithValue("education", education);
 
                             try
                             {
