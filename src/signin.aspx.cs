@@ -30,16 +30,15 @@ public partial class signin : System.Web.UI.Page
                     Hashtable values = new Hashtable();
                     values.Add("username", Username);
                     values.Add("password", Password);
-                    System.Data.DataSet ds = new DataSet();
                     clsWeb = new ClsPrgWeb("OleDb");
 
-                    ds = clsWeb.DataSetOle(sQuery, "Cat", values);
+                    DataSet ds = clsWeb.DataSetOle(sQuery, "Cat", values);
 
                     int i = ds.Tables[0].Rows.Count;
                     if (i > 0)
                     {
 
-                        Session["username"] = Username.ToString();
+                        Session["username"] = Username;
                         Session["USER_TYPE"] = ds.Tables[0].Rows[0]["USER_TYPE"].ToString();
                         Session["MANAGER_NAME"] = ds.Tables[0].Rows[0]["MANAGER_NAME"].ToString();
                         Session["USERID"] = ds.Tables[0].Rows[0]["USERID"].ToString();
